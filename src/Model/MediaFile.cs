@@ -7,7 +7,6 @@ using Microsoft.WindowsAPICodePack.Shell;
 using System.Windows.Media.Imaging;
 using Intel.FlexServices.Components.Utilities.MediaTricks;
 using System.Windows.Threading;
-using Intel.FlexServices.Components.Extensions.WMP;
 using System.Threading.Tasks;
 using Path = System.IO.Path;
 

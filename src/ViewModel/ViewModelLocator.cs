@@ -1,7 +1,7 @@
 #region
 
 using GalaSoft.MvvmLight.Ioc;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 #endregion
 
