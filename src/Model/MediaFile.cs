@@ -76,7 +76,8 @@ namespace Intel.Zenvovia.MediaShare.Client.Model
         }
 
         /// <summary>
-        /// Created lazily on first access from a pack URI, then shared by all instances.
+        /// Created lazily on first access from a pack URI, then shared by all instances. It is
+        /// frozen, as the first access may be on a worker thread and the UI thread shows it.
         /// </summary>
         public static BitmapSource DefaultAudioThumbnail
         {
@@ -85,6 +86,7 @@ namespace Intel.Zenvovia.MediaShare.Client.Model
                 if (_defaultMusicThumbnail == null)
                 {
                     _defaultMusicThumbnail = new BitmapImage(new Uri("pack://application:,,,/music.png"));
+                    _defaultMusicThumbnail.Freeze();
                 }
                 return _defaultMusicThumbnail;
             }
