@@ -2,6 +2,7 @@
 // It keeps the player's state (media, position, play state, settings) so that the view models
 // run; it decodes nothing, so each loaded media lasts 0 seconds, and it shows and sounds nothing.
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using WMPLib;
 
@@ -114,8 +115,7 @@ namespace AxWMPLib
 
     public class PlayerSettings
     {
-        private readonly System.Collections.Generic.Dictionary<string, bool> _modes =
-            new System.Collections.Generic.Dictionary<string, bool>();
+        private readonly Dictionary<string, bool> _modes = new Dictionary<string, bool>();
 
         public int volume { get; set; }
 
