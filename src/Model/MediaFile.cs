@@ -334,10 +334,12 @@ namespace Intel.Zenvovia.MediaShare.Client.Model
         /// UI context, large bitmap, notify again. Each step first checks
         /// _shouldLoadingTaskBeCanceled, so a DisposeThumbnail call made between steps clears the
         /// thumbnail and stops the rest of the chain. The flag is reset when it is consumed, so one
-        /// dispose request cancels one pass.
+        /// dispose request cancels one pass, and when a pass starts, so a request made while no
+        /// pass ran cancels none.
         /// </summary>
         public void RealizeThumbnail()
         {
+            _shouldLoadingTaskBeCanceled = false;
             // Must be called from the UI thread, because the notifying continuations take
             // TaskScheduler.FromCurrentSynchronizationContext from the caller.
             Task.Factory.StartNew(() =>
@@ -443,12 +445,12 @@ namespace Intel.Zenvovia.MediaShare.Client.Model
         public BitmapSource MusicPngThumbnail_Small
         {
 
-            get { return ShellFile.FromFilePath(MusicPngPath).Thumbnail.SmallBitmapSource; }
+            get { using (var shellFile = ShellFile.FromFilePath(MusicPngPath)) return shellFile.Thumbnail.SmallBitmapSource; }
         }
 
         public BitmapSource MusicPngThumbnail_Large
         {
-            get { return ShellFile.FromFilePath(MusicPngPath).Thumbnail.LargeBitmapSource; }
+            get { using (var shellFile = ShellFile.FromFilePath(MusicPngPath)) return shellFile.Thumbnail.LargeBitmapSource; }
         }
         #endregion Conditional Properties
 
@@ -481,16 +483,23 @@ namespace Intel.Zenvovia.MediaShare.Client.Model
             {
                 
                 imageConverter = new System.Drawing.ImageConverter();
-                var Mp3Thumb = ShellFile.FromFilePath(MediaFileAudioHelper.emptMp3Path).Thumbnail;
-                MediaFileAudioHelper._emptyMp3RawImage = imageConverter.ConvertTo(Mp3Thumb.Bitmap, typeof(byte[])) as byte[];
-                var WmaThumb = ShellFile.FromFilePath(MediaFileAudioHelper.emptWmaPath).Thumbnail;
-                MediaFileAudioHelper._emptyWmaRawImage = imageConverter.ConvertTo(WmaThumb.Bitmap, typeof(byte[])) as byte[];
-                var MusicPngIcon = ShellFile.FromFilePath(MusicPngPath).Thumbnail;
+                using (var Mp3File = ShellFile.FromFilePath(MediaFileAudioHelper.emptMp3Path))
+                using (var WmaFile = ShellFile.FromFilePath(MediaFileAudioHelper.emptWmaPath))
+                using (var MusicPngFile = ShellFile.FromFilePath(MusicPngPath))
+                {
+                    var Mp3Thumb = Mp3File.Thumbnail;
+                    MediaFileAudioHelper._emptyMp3RawImage = imageConverter.ConvertTo(Mp3Thumb.Bitmap, typeof(byte[])) as byte[];
+                    var WmaThumb = WmaFile.Thumbnail;
+                    MediaFileAudioHelper._emptyWmaRawImage = imageConverter.ConvertTo(WmaThumb.Bitmap, typeof(byte[])) as byte[];
+                    var MusicPngIcon = MusicPngFile.Thumbnail;
+                }
             }
             catch (Exception)
             {
                 Console.WriteLine("Error initilizing AudioHelper thumbnails!");
                 if (System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break();
+                // Without the reference images no thumbnail can be compared.
+                return null;
             }
             return new MediaFileAudioHelper();
         }
@@ -512,17 +521,19 @@ namespace Intel.Zenvovia.MediaShare.Client.Model
 
             if (wmpRawBitmap.Length == emptyMp3.Length || wmpRawBitmap.Length == emptyWma.Length)
             {
+                // Each reference is compared only at its own length, and a mismatch with one
+                // still leaves the other to be checked.
+                missmatchMp3 = wmpRawBitmap.Length != emptyMp3.Length;
+                missmatchWma = wmpRawBitmap.Length != emptyWma.Length;
                 for (int i = 0; i < wmpRawBitmap.Length; i += wmpRawBitmap.Length/6)
                 {
-                    if (wmpRawBitmap[i] != emptyMp3[i])
+                    if (!missmatchMp3 && wmpRawBitmap[i] != emptyMp3[i])
                     {
                         missmatchMp3 = true;
-                        break;
                     }
-                    if (wmpRawBitmap[i] != emptyWma[i])
+                    if (!missmatchWma && wmpRawBitmap[i] != emptyWma[i])
                     {
                         missmatchWma = true;
-                        break;
                     }
                 }
             }
