@@ -103,6 +103,8 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
 
         private bool _isStillWatingForAnimation;
 
+        private int _animationNumber;
+
         private ImageSource _currentThumbnail;
 
         public ImageSource CurrentThumbnail
@@ -142,15 +144,21 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
             // While this flag is set, PlayVideo does nothing, so a Play command that arrives
             // during the animation cannot start playback early.
             _isStillWatingForAnimation = true;
+            var animationNumber = ++_animationNumber;
             Task.Factory.StartNew(() =>
             {
-                // Runs on a pool thread, so UpdateUrlAndPlay touches the ActiveX player off the UI
-                // thread.
+                // Only the wait runs on a pool thread; the ActiveX player is loaded on the UI
+                // thread, and only by the latest wait, so an earlier one cannot start playback
+                // before the latest animation ends.
                 Thread.Sleep(animatiohnDuration);
 
-                _isStillWatingForAnimation = false;
-                if (SelectedMediaFile != null)
-                    UpdateUrlAndPlay();
+                Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                {
+                    if (animationNumber != _animationNumber) return;
+                    _isStillWatingForAnimation = false;
+                    if (SelectedMediaFile != null)
+                        UpdateUrlAndPlay();
+                }));
             });
         }
 
@@ -162,14 +170,14 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
                 ActiveMediaPlayer.Disposing || !ActiveMediaPlayer.Created) return;
 
             // The URL is set only when it differs, because setting it again would reload the media
-            // and start over from zero.
+            // and start over from zero. Either way the media is loaded and replaces the thumbnail.
             if (SelectedMediaFile.FileLocation != ActiveMediaPlayer.URL)
             {
                 ActiveMediaPlayer.URL = SelectedMediaFile.FileLocation;
-                IsMediaLoaded = true;
-                IsShowingThumbnail = false;
-                CurrentThumbnail = null;
             }
+            IsMediaLoaded = true;
+            IsShowingThumbnail = false;
+            CurrentThumbnail = null;
             PlayVideo();
         }
 
@@ -203,11 +211,12 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
 
         private void StartProgressTimer()
         {
-            // DispatcherTimer must be created and started on the UI thread. This call runs itself
-            // again there through Invoke, then also carries on below on the calling thread.
+            // DispatcherTimer must be created and started on the UI thread, so a call from another
+            // thread runs itself again there through Invoke and goes no further.
             if (Thread.CurrentThread.IsBackground)
             {
                 Application.Current.Dispatcher.Invoke(StartProgressTimer);
+                return;
             }
 
             if (_progressTimer == null)
@@ -281,6 +290,8 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
             {
                 _duration = ActiveMediaPlayer.currentMedia.duration;
             }
+            // Until a player is attached and holds media there is nothing to seek.
+            if (ActiveMediaPlayer == null || ActiveMediaPlayer.currentMedia == null) return;
 
             // Example: 25 percent of a 120 s clip seeks to 25 * 120 / 100 = 30 s.
             ActiveMediaPlayer.Ctlcontrols.currentPosition = (newPercentage * ActiveMediaPlayer.currentMedia.duration) / 100;
