@@ -103,13 +103,13 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
         #endregion
         /// <summary>
         /// Sleeps on a worker thread so the wait does not block the UI, then tries to load and
-        /// play.
+        /// play on the UI thread, which owns the player.
         /// </summary>
         private void WaitForAnimation_ThenUpdateAndPlay(int animatiohnDuration)
         {
             System.Threading.Tasks.Task.Factory.StartNew(() => {
                 Thread.Sleep(animatiohnDuration);
-                UpdateUrlAndPlay();
+                Application.Current.Dispatcher.BeginInvoke(new Action(UpdateUrlAndPlay));
             });
         }
 
@@ -120,15 +120,15 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
             if (SelectedMediaFile == null || ActiveMediaPlayer == null || ActiveMediaPlayer.Disposing || !ActiveMediaPlayer.Created)
                 return;
 
-            // The URL is set only when it differs, so the same file is not reloaded.
+            // The URL is set only when it differs, so the same file is not reloaded; either way
+            // the media is loaded.
             if (SelectedMediaFile.FileLocation != ActiveMediaPlayer.URL)
             {
                 ActiveMediaPlayer.URL = SelectedMediaFile.FileLocation;
-                IsMediaLoaded = true;
             }
+            IsMediaLoaded = true;
 
-            // Playing and starting the DispatcherTimer are posted to the UI dispatcher, since this
-            // runs on a worker thread.
+            // Playing and starting the DispatcherTimer are posted to the UI dispatcher.
             Application.Current.Dispatcher.BeginInvoke(new Action(() =>
             {
                 PlayAudio();
