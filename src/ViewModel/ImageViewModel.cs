@@ -92,14 +92,15 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
             }
 
             ImgSource = this.SelectedMediaFile.Thumbnail;
-            // Loading starts before the timer so the first tick can already find a finished task.
+            // Loading starts after the timer, so a load that fails at once finds the timer to stop;
+            // no tick runs before this constructor returns.
             this._loadingImageTask = new Task<BitmapImage>(() => LoadImage());
-            this._loadingImageTask.Start();
             //Slightly delay showing the large image; having a delay resolves a problem with the animation thats 
             //causing the system to appear to freeze.
             this._delayTimer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(100) };
             this._delayTimer.Tick += _delayTimer_Tick;
             this._delayTimer.Start();
+            this._loadingImageTask.Start();
         }
         #endregion
         #region Implementation
@@ -125,8 +126,8 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
                 }
 
                 BitmapImage bitmapImage = null;
-                // An empty file yields a null result, which the tick handler treats as not ready,
-                // so the thumbnail stays and the timer keeps running.
+                // An empty file yields a null result, which the tick handler takes as nothing to
+                // show, so the thumbnail stays and the timer stops.
                 if (fileInfo.Length > 0)
                 {
                     bitmapImage = new BitmapImage();
@@ -142,9 +143,8 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
 
             catch (Exception e)
             {
-                // The timer was created after this task started, so a very early failure can reach
-                // this line before the timer exists; stopping it ends polling so the tick handler
-                // never retries a failed load.
+                // The timer exists before this task starts; stopping it ends polling so the tick
+                // handler never retries a failed load.
                 _delayTimer.Stop();
 
                 // A missing file is recognised only by the marker set above: an
@@ -180,11 +180,16 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
             try
             {
                 // The swap waits for both the finished opening animation and a finished load with
-                // a non-null bitmap; until then each 100 ms tick does nothing.
+                // a non-null bitmap; until then each 100 ms tick does nothing. A load that finished
+                // with no bitmap stops the timer and leaves the thumbnail.
                 if (this.IsAnimationCompleted && this._loadingImageTask.IsCompleted && this._loadingImageTask.Result != null)
                 {
                     ImgSource = this._loadingImageTask.Result;
                     this.IsLargeImageLoaded = true;
+                    this._delayTimer.Stop();
+                }
+                else if (this._loadingImageTask.IsCompleted && this._loadingImageTask.Result == null)
+                {
                     this._delayTimer.Stop();
                 }
 
