@@ -118,12 +118,12 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
                     }
                 }
 
-                // Newest first, capped at 8 entries. Re-sending the same file adds a duplicate
-                // entry rather than moving it to the top.
+                // Newest first, capped at 8 entries: the oldest, at the end, goes. Re-sending the
+                // same file adds a duplicate entry rather than moving it to the top.
                 MediaFiles.Insert(0, SelectedMediaFile);
                 if (MediaFiles.Count > 8)
                 {
-                    MediaFiles.Remove(MediaFiles.Last());
+                    MediaFiles.RemoveAt(MediaFiles.Count - 1);
                 }
             });
         }
@@ -195,7 +195,7 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
                     if (ActiveMediaPlayer.playState == WMPPlayState.wmppsPlaying
                                 || ActiveMediaPlayer.playState == WMPPlayState.wmppsPaused)
                     {
-                        ActiveMediaPlayer.fullScreen = value;
+                        ActiveMediaPlayer.fullScreen = IsInDualScreenMode && value;
                     }
                 }
             }
