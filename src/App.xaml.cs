@@ -124,7 +124,7 @@ namespace Intel.Zenvovia.MediaShare.Client
             try
             {
                 fEasy = new FontFamily(MainResources.FontDefault);
-                fLight = new FontFamily(MainResources.FontDefault);
+                fLight = new FontFamily(MainResources.FontLight);
             }
             catch (Exception)
             {

@@ -71,5 +71,11 @@ namespace Intel.Zenvovia.MediaShare.Client.Lang {
                 return ResourceManager.GetString("FontDefault", resourceCulture);
             }
         }
+        
+        public static string FontLight {
+            get {
+                return ResourceManager.GetString("FontLight", resourceCulture);
+            }
+        }
     }
 }
