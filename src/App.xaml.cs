@@ -22,7 +22,7 @@ namespace Intel.Zenvovia.MediaShare.Client
     /// </summary>
     public partial class App
     {
-        private const string ApplicationIdenifier = "{25FEF632-5067-48E6-9B77-8E826B086F9E}";
+        private const string ApplicationIdentifier = "{25FEF632-5067-48E6-9B77-8E826B086F9E}";
 
         private const string DEFAULT_FONT = "Segoe UI";
         private const string SPECIAL_MODE_FILENAME = "Easter egg.txt";
@@ -32,7 +32,7 @@ namespace Intel.Zenvovia.MediaShare.Client
         /// Only the first instance gains ownership on creation; later instances get a handle, so
         /// their zero-timeout wait fails.
         /// </summary>
-        private static readonly Mutex SingleInstanceMutex = new Mutex(true, ApplicationIdenifier);
+        private static readonly Mutex SingleInstanceMutex = new Mutex(true, ApplicationIdentifier);
         private static bool IsSpecialModeOn = false;
         private static SplashScreen _splashScreen;
 
@@ -118,21 +118,21 @@ namespace Intel.Zenvovia.MediaShare.Client
 
         private void SelectFontToLanguage()
         {
-            FontFamily fEasy = null;
+            FontFamily fDefault = null;
             FontFamily fLight = null;
 
             try
             {
-                fEasy = new FontFamily(MainResources.FontDefault);
+                fDefault = new FontFamily(MainResources.FontDefault);
                 fLight = new FontFamily(MainResources.FontLight);
             }
             catch (Exception)
             {
                 // Each font falls back independently, so one that was created before the exception
                 // is kept.
-                if (fEasy == null)
+                if (fDefault == null)
                 {
-                    fEasy = new FontFamily(DEFAULT_FONT);
+                    fDefault = new FontFamily(DEFAULT_FONT);
                 }
                 if (fLight == null)
                 {
@@ -143,7 +143,7 @@ namespace Intel.Zenvovia.MediaShare.Client
 
             // Add throws on a duplicate key, so this must run only once.
             Resources.Add("FontFamilyNeoSansIntelLight", fLight);
-            Resources.Add("FontFamilyNeoSansIntel", fEasy);
+            Resources.Add("FontFamilyNeoSansIntel", fDefault);
         }
 
         private void LoadDisplayHelperLib()

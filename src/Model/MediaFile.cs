@@ -414,8 +414,8 @@ namespace Intel.Zenvovia.MediaShare.Client.Model
 
 
         #region Static Properties
-        static string emptMp3Path = Environment.CurrentDirectory + @"\empty.mp3";
-        static string emptWmaPath = Environment.CurrentDirectory + @"\empty.wma";
+        static string emptyMp3Path = Environment.CurrentDirectory + @"\empty.mp3";
+        static string emptyWmaPath = Environment.CurrentDirectory + @"\empty.wma";
         static string MusicPngPath = Environment.CurrentDirectory + @"\music.png";
         #endregion Static Properties
 
@@ -460,7 +460,7 @@ namespace Intel.Zenvovia.MediaShare.Client.Model
         /// <returns>Where or not the files exist(true).</returns>
         private static bool EmptyMusicFilesExist()
         {
-            return File.Exists(emptMp3Path) && File.Exists(emptWmaPath);
+            return File.Exists(emptyMp3Path) && File.Exists(emptyWmaPath);
         }
 
         /// <summary>
@@ -483,8 +483,8 @@ namespace Intel.Zenvovia.MediaShare.Client.Model
             {
                 
                 imageConverter = new System.Drawing.ImageConverter();
-                using (var Mp3File = ShellFile.FromFilePath(MediaFileAudioHelper.emptMp3Path))
-                using (var WmaFile = ShellFile.FromFilePath(MediaFileAudioHelper.emptWmaPath))
+                using (var Mp3File = ShellFile.FromFilePath(MediaFileAudioHelper.emptyMp3Path))
+                using (var WmaFile = ShellFile.FromFilePath(MediaFileAudioHelper.emptyWmaPath))
                 using (var MusicPngFile = ShellFile.FromFilePath(MusicPngPath))
                 {
                     var Mp3Thumb = Mp3File.Thumbnail;
@@ -505,44 +505,44 @@ namespace Intel.Zenvovia.MediaShare.Client.Model
         }
 
         /// <summary>
-        /// Compares a shell icon bitmap to the default thumbnail. yay
+        /// Compares a shell icon bitmap to the default thumbnail.
         /// </summary>
-        /// <param name="thunmb">Shell bitmap</param>
-        /// <returns>Where or not this icon is the standdard empty music icon.</returns>
-        public bool IsDefaultThumb(ShellThumbnail thunmb)
+        /// <param name="thumb">Shell bitmap</param>
+        /// <returns>Whether or not this icon is the standard empty music icon.</returns>
+        public bool IsDefaultThumb(ShellThumbnail thumb)
         {
-            bool missmatchMp3 = false;
-            bool missmatchWma = false;
+            bool mismatchMp3 = false;
+            bool mismatchWma = false;
             // The stride is Length/6, so the byte arrays being compared must be at least six bytes
             // long.
-            byte[] wmpRawBitmap = imageConverter.ConvertTo(thunmb.Bitmap, typeof(byte[])) as byte[];
+            byte[] thumbRawBitmap = imageConverter.ConvertTo(thumb.Bitmap, typeof(byte[])) as byte[];
             byte[] emptyMp3 = MediaFileAudioHelper._emptyMp3RawImage;
             byte[] emptyWma = MediaFileAudioHelper._emptyWmaRawImage;
 
-            if (wmpRawBitmap.Length == emptyMp3.Length || wmpRawBitmap.Length == emptyWma.Length)
+            if (thumbRawBitmap.Length == emptyMp3.Length || thumbRawBitmap.Length == emptyWma.Length)
             {
                 // Each reference is compared only at its own length, and a mismatch with one
                 // still leaves the other to be checked.
-                missmatchMp3 = wmpRawBitmap.Length != emptyMp3.Length;
-                missmatchWma = wmpRawBitmap.Length != emptyWma.Length;
-                for (int i = 0; i < wmpRawBitmap.Length; i += wmpRawBitmap.Length/6)
+                mismatchMp3 = thumbRawBitmap.Length != emptyMp3.Length;
+                mismatchWma = thumbRawBitmap.Length != emptyWma.Length;
+                for (int i = 0; i < thumbRawBitmap.Length; i += thumbRawBitmap.Length/6)
                 {
-                    if (!missmatchMp3 && wmpRawBitmap[i] != emptyMp3[i])
+                    if (!mismatchMp3 && thumbRawBitmap[i] != emptyMp3[i])
                     {
-                        missmatchMp3 = true;
+                        mismatchMp3 = true;
                     }
-                    if (!missmatchWma && wmpRawBitmap[i] != emptyWma[i])
+                    if (!mismatchWma && thumbRawBitmap[i] != emptyWma[i])
                     {
-                        missmatchWma = true;
+                        mismatchWma = true;
                     }
                 }
             }
             else
             {
-                missmatchWma = true;
-                missmatchMp3 = true;
+                mismatchWma = true;
+                mismatchMp3 = true;
             }
-            return !missmatchMp3 || !missmatchWma;
+            return !mismatchMp3 || !mismatchWma;
         }
     }
 }

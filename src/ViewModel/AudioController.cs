@@ -14,21 +14,21 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
 
         public static bool IsPlayingAudio { get; private set; }
 
-        public static void AudioContol_Play()
+        public static void AudioControl_Play()
         {
             if (ActiveMediaPlayer == null) return;
             ActiveMediaPlayer.Ctlcontrols.play();
             IsPlayingAudio = true;
         }
 
-        public static void AudioContol_Pause()
+        public static void AudioControl_Pause()
         {
             if (ActiveMediaPlayer == null) return;
             ActiveMediaPlayer.Ctlcontrols.pause();
             IsPlayingAudio = false;
         }
 
-        public static void AudioContol_Stop()
+        public static void AudioControl_Stop()
         {
             if (ActiveMediaPlayer == null) return;
             ActiveMediaPlayer.Ctlcontrols.stop();

@@ -105,10 +105,10 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
         /// Sleeps on a worker thread so the wait does not block the UI, then tries to load and
         /// play on the UI thread, which owns the player.
         /// </summary>
-        private void WaitForAnimation_ThenUpdateAndPlay(int animatiohnDuration)
+        private void WaitForAnimation_ThenUpdateAndPlay(int animationDuration)
         {
             System.Threading.Tasks.Task.Factory.StartNew(() => {
-                Thread.Sleep(animatiohnDuration);
+                Thread.Sleep(animationDuration);
                 Application.Current.Dispatcher.BeginInvoke(new Action(UpdateUrlAndPlay));
             });
         }
@@ -200,7 +200,7 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
             if (ActiveMediaPlayer == null)
                 return;
             
-            AudioController.AudioContol_Pause();
+            AudioController.AudioControl_Pause();
             if(SelectedMediaFile == null)
                 return;
             SelectedMediaFile.IsPlaying = false;
@@ -217,7 +217,7 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
             if (ActiveMediaPlayer == null || (SelectedMediaFile == null && !IsMediaLoaded))
                 return;
             
-                AudioController.AudioContol_Play();
+                AudioController.AudioControl_Play();
                 SelectedMediaFile.IsPlaying = true;
                 StartProgressTimer();
         }
@@ -254,7 +254,7 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
         internal void StopAudio()
         {
             if(ActiveMediaPlayer != null)
-                AudioController.AudioContol_Stop();
+                AudioController.AudioControl_Stop();
 
             if (_progressTimer != null && _progressTimer.IsEnabled)
             {

@@ -268,7 +268,7 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
 
         #endregion
 
-        #region anydir
+        #region content
 
         public void AudioControllerPropertySync()
         {
@@ -282,11 +282,11 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
         /// A null argument falls back to the instructions screen. Showing the instructions marks
         /// the selected file as no longer shown.
         /// </summary>
-        public void ShowContent(object _object)
+        public void ShowContent(object content)
         {
-            if (_object != null)
+            if (content != null)
             {
-                ShownContent = _object;
+                ShownContent = content;
 
                 if (ShownContent is InstructionsViewModel && SelectedMediaFile != null)
                 {
@@ -357,7 +357,7 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
                     if (AudioController.SelectedAudioFile != null)
                     {
                         AudioController.SelectedAudioFile.CurrentPositionPercentage = 0;
-                        AudioController.AudioContol_Stop();
+                        AudioController.AudioControl_Stop();
                     }
                     SwitchContent(new VideoViewModel(file));
                 }
@@ -445,7 +445,7 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
                 if (vm == null)
                     return;
 
-                AudioController.AudioContol_Pause();
+                AudioController.AudioControl_Pause();
 
                 AudioControllerPropertySync();
             }
@@ -481,7 +481,7 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
                 if (vm == null)
                     return;
 
-                AudioController.AudioContol_Play();
+                AudioController.AudioControl_Play();
 
                 AudioControllerPropertySync();
             }
@@ -493,33 +493,33 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
         /// </summary>
         internal void StartStopTick(bool doSliderNeedsUpdate)
         {
-            var vm1 = ShownContent as VideoViewModel;
-            if (vm1 != null)
+            var video = ShownContent as VideoViewModel;
+            if (video != null)
             {
-                vm1.SliderNeedsUpdate = doSliderNeedsUpdate;
+                video.SliderNeedsUpdate = doSliderNeedsUpdate;
                 return;
             }
 
-            var vm2 = ShownContent as AudioViewModel;
-            if (vm2 != null)
+            var audio = ShownContent as AudioViewModel;
+            if (audio != null)
             {
-                vm2.SliderNeedsUpdate = doSliderNeedsUpdate;
+                audio.SliderNeedsUpdate = doSliderNeedsUpdate;
             }
         }
 
         internal void UpdateSlider(double newValue)
         {
-            var vm1 = ShownContent as VideoViewModel;
-            if (vm1 != null)
+            var video = ShownContent as VideoViewModel;
+            if (video != null)
             {
-                vm1.UpdateSlider(newValue);
+                video.UpdateSlider(newValue);
                 return;
             }
 
-            var vm2 = ShownContent as AudioViewModel;
-            if (vm2 != null)
+            var audio = ShownContent as AudioViewModel;
+            if (audio != null)
             {
-                vm2.UpdateSlider(newValue);
+                audio.UpdateSlider(newValue);
             }
         }
 

@@ -101,7 +101,7 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
             }
         }
 
-        private bool _isStillWatingForAnimation;
+        private bool _isStillWaitingForAnimation;
 
         private int _animationNumber;
 
@@ -139,23 +139,23 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
 
         #region PlayControl
 
-        private void WaitForAnimation_ThenUpdateAndPlay(int animatiohnDuration)
+        private void WaitForAnimation_ThenUpdateAndPlay(int animationDuration)
         {
             // While this flag is set, PlayVideo does nothing, so a Play command that arrives
             // during the animation cannot start playback early.
-            _isStillWatingForAnimation = true;
+            _isStillWaitingForAnimation = true;
             var animationNumber = ++_animationNumber;
             Task.Factory.StartNew(() =>
             {
                 // Only the wait runs on a pool thread; the ActiveX player is loaded on the UI
                 // thread, and only by the latest wait, so an earlier one cannot start playback
                 // before the latest animation ends.
-                Thread.Sleep(animatiohnDuration);
+                Thread.Sleep(animationDuration);
 
                 Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                 {
                     if (animationNumber != _animationNumber) return;
-                    _isStillWatingForAnimation = false;
+                    _isStillWaitingForAnimation = false;
                     if (SelectedMediaFile != null)
                         UpdateUrlAndPlay();
                 }));
@@ -196,7 +196,7 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
 
         internal void PlayVideo()
         {
-            if (ActiveMediaPlayer == null || SelectedMediaFile == null || _isStillWatingForAnimation)
+            if (ActiveMediaPlayer == null || SelectedMediaFile == null || _isStillWaitingForAnimation)
                 return;
 
             ActiveMediaPlayer.Ctlcontrols.play();
