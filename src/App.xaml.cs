@@ -85,11 +85,10 @@ namespace Intel.Zenvovia.MediaShare.Client
 
         private void EmulateLocalization(StartupEventArgs e)
         {
-            string lang = null;
             // Emulation needs exactly one argument, taken as a culture name such as "he".
-            if (e.Args.Length == 1 || lang != null)
+            if (e.Args.Length == 1)
             {
-                lang = lang ?? e.Args[0];
+                var lang = e.Args[0];
 
                 if (!string.IsNullOrEmpty(lang))
                 {

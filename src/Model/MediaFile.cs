@@ -404,8 +404,7 @@ namespace Intel.Zenvovia.MediaShare.Client.Model
         /// <returns>Copy of the instance that clone was called on</returns>
         public MediaFile Copy()
         {
-            MediaFile shadowCopy = (MediaFile)this.MemberwiseClone();
-            return shadowCopy;
+            return (MediaFile)MemberwiseClone();
         }
     }
 
@@ -435,12 +434,6 @@ namespace Intel.Zenvovia.MediaShare.Client.Model
         }
         #endregion Properties
 
-        private class ShellBitmapThumbnails
-        {
-            #region Properties
-            #endregion Properties
-
-        }
         #region Conditional Properties
         public BitmapSource MusicPngThumbnail_Small
         {
@@ -487,10 +480,8 @@ namespace Intel.Zenvovia.MediaShare.Client.Model
                 using (var WmaFile = ShellFile.FromFilePath(MediaFileAudioHelper.emptyWmaPath))
                 using (var MusicPngFile = ShellFile.FromFilePath(MusicPngPath))
                 {
-                    var Mp3Thumb = Mp3File.Thumbnail;
-                    MediaFileAudioHelper._emptyMp3RawImage = imageConverter.ConvertTo(Mp3Thumb.Bitmap, typeof(byte[])) as byte[];
-                    var WmaThumb = WmaFile.Thumbnail;
-                    MediaFileAudioHelper._emptyWmaRawImage = imageConverter.ConvertTo(WmaThumb.Bitmap, typeof(byte[])) as byte[];
+                    MediaFileAudioHelper._emptyMp3RawImage = imageConverter.ConvertTo(Mp3File.Thumbnail.Bitmap, typeof(byte[])) as byte[];
+                    MediaFileAudioHelper._emptyWmaRawImage = imageConverter.ConvertTo(WmaFile.Thumbnail.Bitmap, typeof(byte[])) as byte[];
                     var MusicPngIcon = MusicPngFile.Thumbnail;
                 }
             }

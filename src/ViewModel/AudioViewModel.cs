@@ -107,7 +107,7 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
         /// </summary>
         private void WaitForAnimation_ThenUpdateAndPlay(int animationDuration)
         {
-            System.Threading.Tasks.Task.Factory.StartNew(() => {
+            Task.Factory.StartNew(() => {
                 Thread.Sleep(animationDuration);
                 Application.Current.Dispatcher.BeginInvoke(new Action(UpdateUrlAndPlay));
             });
@@ -270,8 +270,6 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
         /// </summary>
         public override void Cleanup()
         {
-            var temp = ActiveMediaPlayer;
-
             if (SelectedMediaFile != null)
             {
                 SelectedMediaFile.IsMediaSelected = false;

@@ -68,8 +68,6 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
         }
 
         #endregion properties
-        #region Events Regions
-        #endregion Events Regions
 
         #region Local Methods
 
@@ -155,7 +153,7 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
                     MessengerInstance.Send<UserMessage>(new UserLocalizedMessage
                     {
                         Title = MainResources.ApplicationErrorText,
-                        Message = MainResources.FileNotFound.ToString().Replace("{0} ", ""),
+                        Message = MainResources.FileNotFound.Replace("{0} ", ""),
                         Path = e.Message
                     });
                 }

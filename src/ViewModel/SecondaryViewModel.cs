@@ -1,7 +1,6 @@
 #region
 
 using System.Collections.ObjectModel;
-using System.Linq;
 using AxWMPLib;
 using GalaSoft.MvvmLight.Messaging;
 using Intel.Zenvovia.MediaShare.Client.Model;
