@@ -46,8 +46,8 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
         }
 
         /// <summary>
-        /// This flag needs to be set on before dragging the slider by the user add off right after he ends belonging
-        /// this is needed so the progress bar can be updated without breaking the slider by the user.
+        /// Set while the user drags the slider and cleared when the drag ends, so the progress timer
+        /// does not move the slider away from the user's drag.
         /// </summary>
         public bool SliderNeedsUpdate
         {
