@@ -128,11 +128,8 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
             }
             IsMediaLoaded = true;
 
-            // Playing and starting the DispatcherTimer are posted to the UI dispatcher.
-            Application.Current.Dispatcher.BeginInvoke(new Action(() =>
-            {
-                PlayAudio();
-            }), null);
+            // This already runs on the UI thread, where the DispatcherTimer must start.
+            PlayAudio();
         }
         /// <summary>
         /// Creates the timer on first use.
