@@ -286,12 +286,12 @@ namespace Intel.Zenvovia.MediaShare.Client.ViewModel
 
         internal void UpdateSlider(double newPercentage)
         {
-            if (_duration <= 0 && ActiveMediaPlayer != null && ActiveMediaPlayer.currentMedia != null)
+            // Until a player is attached and holds media there is nothing to seek.
+            if (ActiveMediaPlayer == null || ActiveMediaPlayer.currentMedia == null) return;
+            if (_duration <= 0)
             {
                 _duration = ActiveMediaPlayer.currentMedia.duration;
             }
-            // Until a player is attached and holds media there is nothing to seek.
-            if (ActiveMediaPlayer == null || ActiveMediaPlayer.currentMedia == null) return;
 
             // Example: 25 percent of a 120 s clip seeks to 25 * 120 / 100 = 30 s.
             ActiveMediaPlayer.Ctlcontrols.currentPosition = (newPercentage * ActiveMediaPlayer.currentMedia.duration) / 100;
